@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum AudioClipEnum
+{
+    BalloonPopAndDeath,
+    Jump,
+    Win,
+    Pickup,
+    RabbitBlast
+}

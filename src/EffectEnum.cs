@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum EffectEnum
+{
+    DeathEffect,
+    ImpactEffect,
+    ImpactFireEffect,
+    FireExplosionEffect,
+    ShieldedEffect,
+    ImpactLeavesEffect
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StarObject : MonoBehaviour {
+
+    public GameObject Background;
+    public GameObject Sprite;
+}
