@@ -84,13 +84,3 @@ public class EffectManager : MonoBehaviour
         throw new ArgumentOutOfRangeException("effect", effect, null);
     }
 }
-
-public enum EffectEnum
-{
-    DeathEffect,
-    ImpactEffect,
-    ImpactFireEffect,
-    FireExplosionEffect,
-    ShieldedEffect,
-    ImpactLeavesEffect
-}
