@@ -125,27 +125,23 @@ public static class Program
     {
         Collider2D colliderA = a.GetComponent<Collider2D>(), colliderB = b.GetComponent<Collider2D>();
         var trigger = colliderA.isTrigger || colliderB.isTrigger;
-        if (trigger)
-        {
-            a.SendMessage("OnTriggerEnter2D", colliderB);
-            b.SendMessage("OnTriggerEnter2D", colliderA);
-        }
         var frames = (int)Math.Round(seconds * 60);
-        for (var i = 0; i < Math.Max(1, frames); i++)
+        for (var i = 0; i <= frames; i++)
         {
-            if (i < frames && a.activeInHierarchy && b.activeInHierarchy)
+            var message = i == 0 ? trigger ? "OnTriggerEnter2D" : null : trigger ? "OnTriggerStay2D" : "OnCollisionStay2D";
+            Frame(() =>
             {
-                a.SendMessage(trigger ? "OnTriggerStay2D" : "OnCollisionStay2D", trigger ? colliderB : new Collision2D(colliderB));
-                b.SendMessage(trigger ? "OnTriggerStay2D" : "OnCollisionStay2D", trigger ? colliderA : new Collision2D(colliderA));
-            }
-            Frame();
+                if (message == null || !a.activeInHierarchy || !b.activeInHierarchy) return;
+                a.SendMessage(message, trigger ? colliderB : new Collision2D(colliderB));
+                b.SendMessage(message, trigger ? colliderA : new Collision2D(colliderA));
+            });
         }
     }
 
     /// <summary>One frame; a rabbit's Shoot trigger plays the clip whose event shoots.</summary>
-    static void Frame()
+    static void Frame(Action contacts = null)
     {
-        Engine.Step();
+        Engine.Step(contacts);
         foreach (var animator in UnityEngine.Object.FindObjectsOfType<Animator>().Where(a => a.GetBool("Shoot")))
         {
             animator.ResetTrigger("Shoot");
@@ -174,7 +170,7 @@ public static class Program
                               $"velocity {hero.GetComponent<Rigidbody2D>().velocity}" + (hero.activeInHierarchy ? "" : " (hidden)"));
         }
         else if (Scenes.Hero is object) screen.AppendLine("hero: gone");
-        var shown = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name.EndsWith("Camera") || t.name.EndsWith("(Clone)") && t.parent == null);
+        var shown = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name.EndsWith("Camera") || t.name.EndsWith("(Clone)") && (t.parent == null || !t.parent.name.EndsWith("(Clone)")));
         screen.AppendLine("shown: " + string.Join(", ", shown.Select(t => $"{t.name} {(Vector2)t.position}")));
         screen.AppendLine($"gravity {Physics2D.gravity}, {(Time.timeScale == 0 ? "paused" : "running")}");
         foreach (var music in UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(m => m.loop && m.isPlaying))

@@ -38,6 +38,7 @@ public static class Scenes
         var effectPrefabs = Obj("Prefabs", effects.gameObject, active: false);
         foreach (var name in Enum.GetNames(typeof(EffectEnum)))
             typeof(EffectManager).GetField(name).SetValue(effects, Effect(effectPrefabs, name));
+        effects.ShieldedEffect.GetComponent<TimedLife>().LifeTime = 30;
         Obj("EventSystem").AddComponent<EventSystem>();
 
         var menu = Obj("Menu");

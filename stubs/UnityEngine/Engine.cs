@@ -24,14 +24,19 @@ namespace UnityEngine
 
         static readonly List<Timer> timers = new List<Timer>();
         static readonly List<Object> doomed = new List<Object>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static bool loading, inFrame;
 
-        /// <summary>One frame: Start, Update, due coroutines and timed calls, LateUpdate, then removals.</summary>
-        public static void Step()
+        /// <summary>
+        /// One frame: the host's physics messages, Start, Update, due coroutines and timed calls,
+        /// LateUpdate, then removals.
+        /// </summary>
+        public static void Step(Action physics = null)
         {
             inFrame = true;
             Time.deltaTime = Time.frameLength * Time.timeScale;
             Time.now += Time.deltaTime;
+            physics?.Invoke();
             var scripts = GameObject.all.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var script in scripts.Where(s => Runs(s) && !s.started))
             {
@@ -94,22 +99,24 @@ namespace UnityEngine
         /// <summary>Calls a method by name, private ones included; an exception is logged, as Unity does.</summary>
         internal static object Call(object target, string methodName, object argument = null)
         {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
+            var key = (target.GetType(), methodName);
+            if (!methods.TryGetValue(key, out var method))
             {
-                var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
-                if (method == null) continue;
-                try
-                {
-                    return method.Invoke(target, method.GetParameters().Length == 1 ? new[] { argument } : null);
-                }
-                catch (TargetInvocationException e)
-                {
-                    Debug.LogError(e.InnerException);
-                    return null;
-                }
+                for (var type = target.GetType(); type != null && method == null; type = type.BaseType)
+                    method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length <= 1);
+                methods[key] = method;
             }
-            return null;
+            if (method == null) return null;
+            try
+            {
+                return method.Invoke(target, method.GetParameters().Length == 1 ? new[] { argument } : null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogError(e.InnerException);
+                return null;
+            }
         }
 
         internal static void After(double seconds, MonoBehaviour owner, Action action) =>
