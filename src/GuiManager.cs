@@ -57,7 +57,7 @@ public class GuiManager : MonoBehaviour
                 string.Format(GoalManager.Instance.GoalContainer.Goals[0].LabelFormat,
                     GoalManager.Instance.GoalContainer.Goals[0].GoalValue);
             starScript.ShowStars();
-            var scorePanelScript = Instance.WinScreen.GetComponentInChildren<ScorePanelScript>();
+            var scorePanelScript = Instance.WinScreen.GetComponentInChildren<ScorePanelScript>(true);
             scorePanelScript.Show();
 
             Instance.ContinueButton.gameObject.SetActive(false);

@@ -88,7 +88,7 @@ public class SectionSpawner : MonoBehaviour
         builder.LoadAll();
         builder.Register();
 
-        var entry = platform.GetComponentInChildren<SectionEntry>();
+        var entry = platform.GetComponentInChildren<SectionEntry>(true);
         if (IsSpawn)
         {
             entry.AfterSpawn = true;
