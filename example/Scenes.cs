@@ -99,7 +99,7 @@ public static class Scenes
         Goal(goal[0], GoalType.TimeRemaining, 60, FormattedTextResource.TimeRemainingGoal);
         Goal(goal[1], GoalType.HealthRemaining, 50, FormattedTextResource.LifeRemainingGoal);
         Goal(goal[2], GoalType.PumpsCollected, 1, FormattedTextResource.PumpsCollectedGoal);
-        Goal(goal[3], GoalType.TimeRemaining, 0, FormattedTextResource.SpecialGoal);
+        Goal(goal[3], GoalType.HealthRemaining, 100, FormattedTextResource.LifeRemainingGoal);
         Obj("ScoreKeeper").AddComponent<ScoreKeeper>();
         Obj("EventSystem").AddComponent<EventSystem>();
         var music = Obj("LevelMusic");
@@ -250,6 +250,7 @@ public static class Scenes
         Goal(goal[0], GoalType.SectionsCleared, 3, FormattedTextResource.SectionsClearedGoal);
         Goal(goal[1], GoalType.SectionsCleared, 10, FormattedTextResource.SectionsClearedGoal);
         Goal(goal[2], GoalType.PickupsCollected, 3, FormattedTextResource.PickupsCollectedGoal);
+        Goal(goal[3], GoalType.SectionsCleared, 20, FormattedTextResource.SectionsClearedGoal);
         var sections = Obj("SectionManager").AddComponent<SectionManager>();
         sections.SpawnPlatform = spawnPlatform;
 

@@ -60,10 +60,10 @@ public class WorldTests : GameTest
         Assert.True(GameManager.Instance.GetLevelUnlocked(1));
         Assert.StartsWith("scene 2 Level1", Do("click Restart"));
 
-        Hero.HpCurrent = 50;
+        Hero.HpCurrent = 90;
         Do("tap", "touch Pump", "touch Finish");
         Assert.Contains("GoalThreeStar: star\n  SpecialGoalStar: star", Shown.Replace("\r", ""));
-        Assert.Equal((120, 70), (ScoreKeeper.Instance.TimeRemaining, ScoreKeeper.Instance.HealthRemaining));
+        Assert.Equal((120, 100), (ScoreKeeper.Instance.TimeRemaining, ScoreKeeper.Instance.HealthRemaining));
         Assert.StartsWith("scene 3 Level2", Do("click Continue"));
         Assert.StartsWith("scene 0 MainMenu", Do("tap", "touch Finish", "click Main menu"));
 
