@@ -155,7 +155,8 @@ namespace UnityEngine
 
         public static void InitState(int seed) => generator = new System.Random(seed);
 
-        public static float value => (float)generator.NextDouble();
+        /// <summary>From 0 to 1, both included.</summary>
+        public static float value => generator.Next((1 << 24) + 1) / (float)(1 << 24);
 
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
 
