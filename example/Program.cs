@@ -99,7 +99,7 @@ public static class Program
                     Frame();
                     break;
                 case "wait":
-                    for (var i = 0; i < Math.Max(1, (int)Math.Round(Number(words[1]) * 60)); i++) Frame();
+                    for (var i = 0; i < Math.Max(1, Frames(Number(words[1]))); i++) Frame();
                     break;
                 case "quit":
                     Quit = true;
@@ -117,6 +117,8 @@ public static class Program
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
+    static int Frames(float seconds) => (int)Math.Round(seconds * 60);
+
     /// <summary>
     /// What Unity's physics reports when two colliders meet: trigger enter, then stay each frame
     /// for that long; for two solid colliders, collision stay each frame.
@@ -125,7 +127,7 @@ public static class Program
     {
         Collider2D colliderA = a.GetComponent<Collider2D>(), colliderB = b.GetComponent<Collider2D>();
         var trigger = colliderA.isTrigger || colliderB.isTrigger;
-        var frames = (int)Math.Round(seconds * 60);
+        var frames = Frames(seconds);
         for (var i = 0; i <= frames; i++)
         {
             var message = i == 0 ? trigger ? "OnTriggerEnter2D" : null : trigger ? "OnTriggerStay2D" : "OnCollisionStay2D";
@@ -175,8 +177,8 @@ public static class Program
         screen.AppendLine($"gravity {Physics2D.gravity}, {(Time.timeScale == 0 ? "paused" : "running")}");
         foreach (var music in UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(m => m.loop && m.isPlaying))
             screen.AppendLine($"music: {music.clip.name} at volume {music.volume:0.00}");
-        if (AudioSource.played.Any(p => !p.clip.name.EndsWith("Music")))
-            screen.AppendLine("heard: " + string.Join(", ", AudioSource.played.Where(p => !p.clip.name.EndsWith("Music")).Select(p => $"{p.clip.name} at volume {p.volume:0.00}")));
+        var heard = AudioSource.played.Where(p => !p.clip.name.EndsWith("Music")).Select(p => $"{p.clip.name} at volume {p.volume:0.00}").ToList();
+        if (heard.Any()) screen.AppendLine("heard: " + string.Join(", ", heard));
         AudioSource.played.Clear();
         return screen.ToString().TrimEnd();
     }

@@ -57,12 +57,6 @@ namespace UnityEngine
             SceneManager.LoadPending();
         }
 
-        /// <summary>Runs frames for that many seconds of real time.</summary>
-        public static void Run(float seconds)
-        {
-            for (var i = 0; i < Math.Max(1, (int)Math.Round(seconds / Time.frameLength)); i++) Step();
-        }
-
         /// <summary>Removes every object, kept ones included, and puts time and input back.</summary>
         public static void Reset()
         {

@@ -76,8 +76,8 @@ namespace UnityEngine
         {
             float left = Math.Min(pointA.x, pointB.x), right = Math.Max(pointA.x, pointB.x);
             float bottom = Math.Min(pointA.y, pointB.y), top = Math.Max(pointA.y, pointB.y);
-            return Object.FindObjectsOfType<Collider2D>().FirstOrDefault(c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0
-                && c.bounds.min.x <= right && c.bounds.max.x >= left && c.bounds.min.y <= top && c.bounds.max.y >= bottom);
+            return Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0)
+                .FirstOrDefault(c => c.bounds is var b && b.min.x <= right && b.max.x >= left && b.min.y <= top && b.max.y >= bottom);
         }
     }
 }
