@@ -44,7 +44,7 @@ public class WiellieController : MonoBehaviour
 	{
 		// Touches over UI elements do not cause a jump; the cooldown blocks a repeat every frame
 		// while a finger stays down.
-		if (Input.touches.Length > 0 && !EventSystem.current.IsPointerOverGameObject() && !JumpCoolingDown)
+		if (Input.touches.Length > 0 && !EventSystem.current.IsPointerOverGameObject(Input.touches[0].fingerId) && !JumpCoolingDown)
 		{
 			Jump();
 		}

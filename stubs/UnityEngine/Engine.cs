@@ -180,6 +180,7 @@ namespace UnityEngine
 
     public struct Touch
     {
+        public int fingerId;
         public Vector2 position;
     }
 
