@@ -104,6 +104,7 @@ public static class Scenes
         Obj("EventSystem").AddComponent<EventSystem>();
         var music = Obj("LevelMusic");
         music.AddComponent<VolumeHandler>().volumeToHandle = Music(music, "LevelMusic");
+        Set(stats, "levelAudio", music.GetComponent<AudioSource>());
 
         var heroCamera = Obj("HeroCamera", x: 0, y: 80).AddComponent<FollowObject>();
         heroCamera.target = hero.transform;

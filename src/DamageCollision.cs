@@ -43,9 +43,8 @@ public class DamageCollision : MonoBehaviour
             // Scaled by frame time so damage is per second: damage 1 over 0.5 s deals 0.5.
             other.GetComponent<UnitStats>().DealDamage(damage*Time.deltaTime);
             
-            // Time.time is a float, so this is true only on frames that land exactly on a whole
-            // second.
-            if (Time.time % 1 == 0)
+            // True on the frame that passes a whole second, so the effect plays once a second.
+            if (Time.time % 1 < Time.deltaTime)
             {
                 PlayHitEffect(other);
             }
@@ -74,7 +73,7 @@ public class DamageCollision : MonoBehaviour
 
         // Placed on the target's collider edge nearest this object.
         effect.transform.position = other.bounds.ClosestPoint(transform.position);
-        effect.transform.rotation = new Quaternion(0, 0, 0, 0);
+        effect.transform.rotation = Quaternion.identity;
     }
 
     private void OnBecameInvisible()

@@ -93,8 +93,8 @@ public class LevelManager : MonoBehaviour
             yield return new WaitForSeconds(1f);
             if (!TimerRun)
                 continue;
-            // Checked before decrementing, so the end screen appears once time reaches -1.
-            if(CurrentTime < 0)
+            // Checked before decrementing, so the end screen appears as time reaches 0.
+            if(CurrentTime <= 1)
             {
                 GuiManager.ShowEndScreen("Ran out of time");
             }

@@ -53,8 +53,8 @@ public class SectionBuilder : MonoBehaviour
         Load(pseudoMisc, realMisc, miscPrefabs);
 
         // Entry and spawner are single objects and use the non-array overload.
-        Load(pseudoEntry, realEntry, entryPrefab);
-        Load(pseudoSpawner, realSpawner, spawnerPrefab);
+        Load(pseudoEntry, ref realEntry, entryPrefab);
+        Load(pseudoSpawner, ref realSpawner, spawnerPrefab);
 
         IsReady = true;
     }
@@ -76,15 +76,14 @@ public class SectionBuilder : MonoBehaviour
             var pseudoObject = pseudoObjects[ind];
             var prefabInd = pseudoObject.prefabIndex;
 
-            Load(pseudoObject, realObjects[ind], prefabs[prefabInd]);
+            Load(pseudoObject, ref realObjects[ind], prefabs[prefabInd]);
         }
     }
 
     /// <summary>
-    /// realObject is a by-value parameter, so the new instance is not written back to the caller's
-    /// array or field.
+    /// The new instance is written back to the caller's array slot or field.
     /// </summary>
-    private void Load(PseudoObject pseudoObject, GameObject realObject, GameObject prefab)
+    private void Load(PseudoObject pseudoObject, ref GameObject realObject, GameObject prefab)
     {
         var pos = pseudoObject.position;
         var rot = pseudoObject.rotation;

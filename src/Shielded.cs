@@ -23,7 +23,7 @@ public class Shielded : Behavior {
     }
 
     public void setActive(bool t) {
-        this.active = true;
+        this.active = t;
     }
 
     public bool getActive() {

@@ -16,7 +16,7 @@ public class UnitStats : MonoBehaviour
     public float HpMax = 100;
 
     GameObject shieldeffect;
-    AudioSource levelAudio;
+    [SerializeField] AudioSource levelAudio;
 
     void Update() {
         // The dead flag makes death effects run once; negative HP is clamped to 0 and the level
