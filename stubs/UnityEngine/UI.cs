@@ -68,11 +68,8 @@ namespace UnityEngine.EventSystems
 
         void Awake() => current = this;
 
-        /// <summary>The mouse pointer (id -1), which a phone's touches are not.</summary>
-        public bool IsPointerOverGameObject() => IsPointerOverGameObject(-1);
-
         /// <summary>Whether the touch with that fingerId is on a UI element.</summary>
-        public bool IsPointerOverGameObject(int pointerId) => pointerId >= 0 && pointerOverUI;
+        public bool IsPointerOverGameObject(int pointerId) => pointerOverUI;
     }
 }
 
