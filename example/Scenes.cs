@@ -127,7 +127,7 @@ public static class Scenes
         var pauseMenu = Obj("PauseMenu", canvas, active: false);
         var optionsUi = Obj("OptionsUI", canvas, active: false);
         var restart = pauseMenu.AddComponent<Restart>();
-        restart.OptionsÚI = optionsUi;
+        restart.OptionsUI = optionsUi;
         restart.PauseButton = pause;
         restart.StatScreen = gui.StatScreen;
         restart.PauseScreen = pauseMenu;

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class Restart : MonoBehaviour {
 
-    public GameObject OptionsÚI;
+    public GameObject OptionsUI;
     public GameObject PauseButton;
     public GameObject StatScreen;
     public GameObject PauseScreen;
@@ -28,7 +28,7 @@ public class Restart : MonoBehaviour {
 
     public void OptionsUIOpen()
     {
-        OptionsÚI.SetActive(true);
+        OptionsUI.SetActive(true);
         PauseButton.SetActive(false);
         PauseScreen.SetActive(false);
         StatScreen.SetActive(false);
