@@ -16,7 +16,6 @@ public class DamageCollision : MonoBehaviour
 
     private void Update()
     {
-        var cc = GetComponent<CircleCollider2D>();
     }
 
     private void OnTriggerEnter2D(Collider2D other)

@@ -68,7 +68,7 @@ public class SoundManager : MonoBehaviour
 		source.enabled = true;
 		// Volume follows the current option at play time, so slider changes apply to the next
 		// sound.
-		source.volume = GameManager.Instance.ops.VolumeModifier * 1f;
+		source.volume = GameManager.Instance.ops.VolumeModifier;
 		source.Play();
 	}
 }

@@ -10,7 +10,7 @@ public class StickToPlatform : MonoBehaviour
 		if (collision.gameObject.tag == "MovingPlatform") {
 			// Uses the platform's rigidbody velocity; a platform moved by Translate has zero
 			// velocity and carries nothing.
-			Vector3 movementVector = (Vector3)collision.rigidbody.velocity;
+			Vector3 movementVector = collision.rigidbody.velocity;
 			transform.Translate(movementVector * Time.deltaTime);
 		}
 	}

@@ -9,6 +9,6 @@ public class VolumeHandler : MonoBehaviour {
     
     void Update ()
     {
-        volumeToHandle.volume = GameManager.Instance.ops.VolumeModifier * 1f;
+        volumeToHandle.volume = GameManager.Instance.ops.VolumeModifier;
 	}
 }
