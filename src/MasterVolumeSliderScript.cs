@@ -19,7 +19,7 @@ public class MasterVolumeSliderScript : MonoBehaviour
 
 	}
 
-	public void OnValueChanged(float test)
+	public void OnValueChanged(float value)
 	{
 		// Reads the slider itself; the passed value is ignored.
 		GameManager.Instance.ops.VolumeModifier = sliderfound.value;

@@ -70,13 +70,13 @@ public class SectionSpawner : MonoBehaviour
             var newSectionInQueue = SectionManager.Instance.SectionQueue.Peek();
 
             // Includes inactive children, since entries deactivate once passed.
-            var entryPrefab = newSectionInQueue.GetComponentInChildren<SectionEntry>(true);
+            var oldestEntry = newSectionInQueue.GetComponentInChildren<SectionEntry>(true);
             
             //Instantiate wall prefab
-            var wall = Instantiate(WallPrefab,entryPrefab.transform.parent);
-            wall.transform.localPosition = entryPrefab.transform.localPosition;
-            wall.transform.localRotation = entryPrefab.transform.localRotation;
-            wall.transform.localScale = entryPrefab.transform.localScale;
+            var wall = Instantiate(WallPrefab,oldestEntry.transform.parent);
+            wall.transform.localPosition = oldestEntry.transform.localPosition;
+            wall.transform.localRotation = oldestEntry.transform.localRotation;
+            wall.transform.localScale = oldestEntry.transform.localScale;
             wall.name = "WALLOFF";
             
         }
