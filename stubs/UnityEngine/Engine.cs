@@ -181,7 +181,6 @@ namespace UnityEngine
     public struct Touch
     {
         public int fingerId;
-        public Vector2 position;
     }
 
     /// <summary>The host sets the device's reading and what is pressed this frame.</summary>
